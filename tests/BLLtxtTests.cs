@@ -1,4 +1,6 @@
 using System.Data;
+using System.IO;
+using System.Linq;
 using SelreTor.BLL;
 using Xunit;
 
@@ -45,6 +47,74 @@ namespace SelreTor.Tests
         {
             Assert.Equal(System.DBNull.Value, txt.ArrayToDataTable(new[] { "a" }).Rows[0]["word1"]);
             Assert.Equal(System.DBNull.Value, txt.ArrayToDataTable(new string[10]).Rows[0]["word1"]);
+        }
+
+        private static string[] Words(DataTable dt)
+        {
+            return dt.Rows.Cast<DataRow>().Select(r => (string)r["word1"]).ToArray();
+        }
+
+        [Fact]
+        public void SetDataTxt_ReadsTheLinesOfAWordFile_WithoutEmptyingIt()
+        {
+            File.WriteAllLines("Data/testRead", new[] { "one", "two" });
+            Assert.Equal(new[] { "one", "two" }, txt.setDataTxt("testRead"));
+            Assert.Equal(new[] { "one", "two" }, File.ReadAllLines("Data/testRead"));
+        }
+
+        [Fact]
+        public void SetDataTxt_MakesAMissingFile()
+        {
+            File.Delete("Data/testMissing");
+            Assert.Empty(txt.setDataTxt("testMissing"));
+            Assert.True(File.Exists("Data/testMissing"));
+        }
+
+        [Fact]
+        public void AffixWord_FindsTheFirstLineHoldingThePart_OrNull()
+        {
+            Assert.Equal("action|action|/ˈækʃn/|行动", txt.affixWord("tion"));
+            Assert.Null(txt.affixWord("xyz"));
+        }
+
+        [Fact]
+        public void WriteTxt_WritesTheAffixFileFrame()
+        {
+            File.Delete("Data/affixWords");
+            txt.writeTxt();
+            Assert.Equal(new[] { "----------------hello----------------", "内容", "----------------hello----------------" },
+                File.ReadAllLines("Data/affixWords"));
+        }
+
+        [Fact]
+        public void TxtToDataTable_LoadsTheWordList()
+        {
+            DataTable dt = txt.TxtToDataTable("allWords");
+            Assert.Equal(new[] { "abandon", "absorb", "action", "nation", "national", "table", "apple" }, Words(dt));
+            Assert.Equal("/əˈbændən/", dt.Rows[0]["ps"]);
+            Assert.Equal("放弃", dt.Rows[0]["cn"]);
+        }
+
+        [Fact]
+        public void TxtToDataTable_DecryptsEachField()
+        {
+            BLLfun fun = new BLLfun();
+            File.WriteAllText("Data/testEncrypted", string.Join("|",
+                new[] { "abstraction", "abstractions", "/æbˈstrækʃn/", "抽象" }.Select(fun.Encrypt)));
+            Assert.Equal(new[] { "abstraction", "abstractions", "/æbˈstrækʃn/", "抽象" },
+                Row(txt.TxtToDataTable("testEncrypted"), "word1", "word2", "ps", "cn"));
+            Assert.Equal(new[] { "abstraction", "abstractions", "/æbˈstrækʃn/", "抽象" },
+                Row(txt.TxtToDataTable("testEncrypted", "-tion"), "word1", "word2", "ps", "cn"));
+        }
+
+        [Theory]
+        [InlineData("-tion", "action nation")]
+        [InlineData("ab-", "abandon absorb")]
+        [InlineData("ab", "abandon absorb table")]
+        [InlineData("-ab-", "abandon absorb table")]
+        public void TxtToDataTable_WithAnAffix_ListsTheWordsThatHoldIt(string affix, string words)
+        {
+            Assert.Equal(words.Split(' '), Words(txt.TxtToDataTable("allWords", affix)));
         }
     }
 }

@@ -37,7 +37,7 @@ namespace SelreTor.BLL
         public DataTable TxtToDataTable(string txtFile)
         {
             BLLfun rennelioFun = new BLLfun();
-            System.IO.StreamReader sRead = new System.IO.StreamReader("Data\\" + txtFile, System.Text.Encoding.Default);
+            System.IO.StreamReader sRead = new System.IO.StreamReader("Data/" + txtFile, System.Text.Encoding.Default);
 
             string sRead2 = sRead.ReadToEnd();
             sRead.Close();
@@ -77,7 +77,7 @@ namespace SelreTor.BLL
         public DataTable TxtToDataTable(string txtFile, string affix)
         {
             BLLfun rennelioFun = new BLLfun();
-            System.IO.StreamReader sRead = new System.IO.StreamReader("Data\\" + txtFile, System.Text.Encoding.Default);
+            System.IO.StreamReader sRead = new System.IO.StreamReader("Data/" + txtFile, System.Text.Encoding.Default);
 
             string sRead2 = sRead.ReadToEnd();
             sRead.Close();

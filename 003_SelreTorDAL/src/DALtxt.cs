@@ -12,17 +12,17 @@ namespace SelreTor.DAL
         /// </summary>
         public string[] setDataTxt(string txtFile)
         {
-            if (!File.Exists("Data\\" + txtFile))
+            if (!File.Exists("Data/" + txtFile))
             {
                 // Closing releases the handle so ReadAllLines can open the file. A new file yields
                 // an empty array. The Data folder must already exist.
-                File.Create("Data\\" + txtFile).Close();
+                File.Create("Data/" + txtFile).Close();
             }
-            return File.ReadAllLines("Data\\" + txtFile, Encoding.Default);//读取指定特殊词条结果
+            return File.ReadAllLines("Data/" + txtFile, Encoding.Default);//读取指定特殊词条结果
         }
         public string affixWord(string affix)
         {
-            StreamReader sr = new StreamReader("Data\\allWords", Encoding.Default);
+            StreamReader sr = new StreamReader("Data/allWords", Encoding.Default);
             String line;
             int i = 1;
             // Returns the first line containing affix, or null if none does. An empty affix
@@ -43,8 +43,8 @@ namespace SelreTor.DAL
         /// </summary>
         public void writeTxt()
         {
-            //创建txt链接  参数Data\\文件名
-            StreamWriter sw = new StreamWriter("Data\\affixWords");
+            //创建txt链接  参数Data/文件名
+            StreamWriter sw = new StreamWriter("Data/affixWords");
             //将字符串写入txt
             sw.WriteLine("----------------hello----------------");
             sw.WriteLine("内容");
