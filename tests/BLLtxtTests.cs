@@ -13,12 +13,12 @@ namespace SelreTor.Tests
         private static string[] Row(DataTable dt, params string[] columns)
         {
             Assert.Equal(1, dt.Rows.Count);
-            string[] values = new string[columns.Length];
-            for (int i = 0; i < columns.Length; i++)
-            {
-                values[i] = (string)dt.Rows[0][columns[i]];
-            }
-            return values;
+            return columns.Select(c => (string)dt.Rows[0][c]).ToArray();
+        }
+
+        private static string[] Words(DataTable dt)
+        {
+            return dt.Rows.Cast<DataRow>().Select(r => (string)r["word1"]).ToArray();
         }
 
         [Fact]
@@ -47,11 +47,6 @@ namespace SelreTor.Tests
         {
             Assert.Equal(System.DBNull.Value, txt.ArrayToDataTable(new[] { "a" }).Rows[0]["word1"]);
             Assert.Equal(System.DBNull.Value, txt.ArrayToDataTable(new string[10]).Rows[0]["word1"]);
-        }
-
-        private static string[] Words(DataTable dt)
-        {
-            return dt.Rows.Cast<DataRow>().Select(r => (string)r["word1"]).ToArray();
         }
 
         [Fact]
