@@ -88,6 +88,10 @@ namespace SelreTor.Tests
             Assert.Equal(new[] { "abandon", "absorb", "action", "nation", "national", "table", "apple" }, Words(dt));
             Assert.Equal("/əˈbændən/", dt.Rows[0]["ps"]);
             Assert.Equal("放弃", dt.Rows[0]["cn"]);
+
+            File.WriteAllText("Data/testBlankLines", "abandon|abandon|ps|cn\r\n\r\nable|able|ps|cn\r\n");
+            Assert.Equal(new[] { "abandon", "able" }, Words(txt.TxtToDataTable("testBlankLines")));
+            Assert.Equal(new[] { "abandon", "able" }, Words(txt.TxtToDataTable("testBlankLines", "-")));
         }
 
         [Fact]

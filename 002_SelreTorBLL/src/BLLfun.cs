@@ -24,6 +24,7 @@ namespace SelreTor.BLL
 
         //-----------------------------------封御语音相关控制函数---------------------------------------
         private const int SpFlags = 1; // SVSFlagsAsync 值
+        private const int SpPurgeFlags = 2; // SVSFPurgeBeforeSpeak 值
 
         //设置COM组件属性
         private static void SetComProperty(string name, object o, object vlaue)
@@ -81,7 +82,7 @@ namespace SelreTor.BLL
         /// <param name="_spVoiceCls">声音控件</param>
         public void SpeakStop(object _spVoiceCls)
         {
-            CallComMethod("Speak", _spVoiceCls, new object[] { "123", SpFlags }); //发声
+            CallComMethod("Speak", _spVoiceCls, new object[] { "", SpFlags | SpPurgeFlags }); //清空发音队列
         }
 
         /// <summary>
@@ -125,7 +126,6 @@ namespace SelreTor.BLL
         {           
             if (msg.Length > 0)
             {
-                System.Runtime.InteropServices.Marshal.ReleaseComObject(_spVoiceCls);
                 using (SaveFileDialog save = new SaveFileDialog())
                 {
                     save.Filter = "wav 文件 (*.wav)|*.wav";
@@ -241,7 +241,7 @@ namespace SelreTor.BLL
 
             //统一换行符
             string strCanShu = "";
-            string[] strAll = str.Split('\n');
+            string[] strAll = str.Replace("\r\n", "\n").Split('\n');
             for (int i = 0; i < strAll.Length; i++)
             {
                 strCanShu += strAll[i].ToString() + Environment.NewLine;

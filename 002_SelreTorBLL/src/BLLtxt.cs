@@ -55,6 +55,7 @@ namespace SelreTor.BLL
             {
                 for (int i = 0; i < lines.Length; i++)
                 {
+                    if (string.IsNullOrWhiteSpace(lines[i])) continue; //跳过空行
                     list = lines[i].ToString().Split('|');
                     dr = dt.NewRow();
                     dr["word1"] = rennelioFun.Decrypt(list[0]);
@@ -98,6 +99,7 @@ namespace SelreTor.BLL
             {
                 for (int i = 0; i < lines.Length; i++)
                 {
+                    if (string.IsNullOrWhiteSpace(lines[i])) continue; //跳过空行
                     list = lines[i].ToString().Split('|');
                     list[0] = rennelioFun.Decrypt(list[0]);
                     if (list[0].Contains(affix.Replace("-", "")))
