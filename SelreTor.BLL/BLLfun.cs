@@ -27,13 +27,13 @@ namespace SelreTor.BLL
         private const int SpPurgeFlags = 2; // SVSFPurgeBeforeSpeak 值
 
         //设置COM组件属性
-        private static void SetComProperty(string name, object o, object vlaue)
+        private static void SetComProperty(string name, object o, object value)
         {
             Type type = o.GetType();
-            type.InvokeMember(name, BindingFlags.Instance | BindingFlags.SetProperty, null, o, new object[] { vlaue });
+            type.InvokeMember(name, BindingFlags.Instance | BindingFlags.SetProperty, null, o, new object[] { value });
         }
         //读取COM属性
-        private static object GetComPropery(string name, object o)
+        private static object GetComProperty(string name, object o)
         {
             Type type = o.GetType();
             return type.InvokeMember(name, BindingFlags.Instance | BindingFlags.GetProperty, null, o, null);
@@ -100,7 +100,7 @@ namespace SelreTor.BLL
             }
 
             _oISpeechObjectTokens = CallComMethod("GetVoices", _spVoiceCls);
-            object s = GetComPropery("Count", _oISpeechObjectTokens);
+            object s = GetComProperty("Count", _oISpeechObjectTokens);
             if (s is int)
             {
                 TokensCount = (int)s;

@@ -11,7 +11,7 @@ namespace SelreTor.DAL
         /// <summary>
         /// 获取行间距和字间距设置内容
         /// </summary>
-        public string getXML(string ID, string strFiled)
+        public string getXML(string ID, string strField)
         {
             string result = string.Empty;
             string strFileName = "XMLSetStyle.xml";
@@ -27,7 +27,7 @@ namespace SelreTor.DAL
                     XmlNodeList nodeList = el.ChildNodes;
                     foreach (XmlNode child in nodeList)
                     {
-                        if (child.Name == strFiled)
+                        if (child.Name == strField)
                         {
                             result = child.InnerText;
                             break;
@@ -43,7 +43,7 @@ namespace SelreTor.DAL
         /// <summary>
         /// 保存行间距和字间距设置内容
         /// </summary>
-        public void setXML(string ID, string strFiled, string strValue)
+        public void setXML(string ID, string strField, string strValue)
         {
             string strFileName = "XMLSetStyle.xml";
             XmlDocument doc = new XmlDocument();
@@ -60,7 +60,7 @@ namespace SelreTor.DAL
                     {
                         // Unlike getXML, this updates every child with the field name. A missing
                         // field is not created.
-                        if (child.Name == strFiled)
+                        if (child.Name == strField)
                         {
                             child.InnerText = strValue;
                         }
