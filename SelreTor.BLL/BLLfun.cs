@@ -94,7 +94,6 @@ namespace SelreTor.BLL
             System.Collections.DictionaryEntry[] userList = null;
             if (_spVoiceCls == null)
             {
-                userList = null;
                 MessageBox.Show("您的系统没有,微软语音组件");
                 return userList;
             }
@@ -162,10 +161,8 @@ namespace SelreTor.BLL
         // 随机数
         public int rndnum(int intnum)
         {
-            int retnum;
             Random rand = new Random();
-            retnum = rand.Next(intnum);
-            return retnum + 1;
+            return rand.Next(intnum) + 1;
         }
 
         /// <summary>
@@ -175,7 +172,6 @@ namespace SelreTor.BLL
         /// <returns></returns>
         public string Encrypt(string strText)
         {
-            string encryptKey = this.encryptKey;
             byte[] byKey = new byte[] { };
             byte[] IV = { 0x11, 0x33, 0x56, 0x78, 0x90, 0xAF, 0xDC, 0xBE };
             try
@@ -204,7 +200,6 @@ namespace SelreTor.BLL
         {
             if (!string.IsNullOrEmpty(strText))
             {
-                string encryptKey = this.encryptKey;
                 byte[] byKey = new byte[] { };
                 byte[] IV = { 0x11, 0x33, 0x56, 0x78, 0x90, 0xAF, 0xDC, 0xBE };
                 byte[] inputByteArray = new byte[strText.Length];
@@ -213,14 +208,13 @@ namespace SelreTor.BLL
                 {
                     byKey = System.Text.Encoding.UTF8.GetBytes(encryptKey.Substring(0, 8));
                     DESCryptoServiceProvider des = new DESCryptoServiceProvider();
-                    inputByteArray = Convert.FromBase64String(strText.ToString());
+                    inputByteArray = Convert.FromBase64String(strText);
                     
                     MemoryStream ms = new MemoryStream();
                     CryptoStream cs = new CryptoStream(ms, des.CreateDecryptor(byKey, IV), CryptoStreamMode.Write);
                     cs.Write(inputByteArray, 0, inputByteArray.Length);
                     cs.FlushFinalBlock();
-                    System.Text.Encoding encoding = System.Text.Encoding.UTF8;
-                    return encoding.GetString(ms.ToArray());
+                    return System.Text.Encoding.UTF8.GetString(ms.ToArray());
                 }
                 catch (Exception)
                 {
@@ -244,7 +238,7 @@ namespace SelreTor.BLL
             string[] strAll = str.Replace("\r\n", "\n").Split('\n');
             for (int i = 0; i < strAll.Length; i++)
             {
-                strCanShu += strAll[i].ToString() + Environment.NewLine;
+                strCanShu += strAll[i] + Environment.NewLine;
             }
             return strCanShu;
         }

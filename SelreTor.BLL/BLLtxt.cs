@@ -56,7 +56,7 @@ namespace SelreTor.BLL
                 for (int i = 0; i < lines.Length; i++)
                 {
                     if (string.IsNullOrWhiteSpace(lines[i])) continue; //跳过空行
-                    list = lines[i].ToString().Split('|');
+                    list = lines[i].Split('|');
                     dr = dt.NewRow();
                     dr["word1"] = rennelioFun.Decrypt(list[0]);
                     dr["word2"] = rennelioFun.Decrypt(list[1]);
@@ -100,7 +100,7 @@ namespace SelreTor.BLL
                 for (int i = 0; i < lines.Length; i++)
                 {
                     if (string.IsNullOrWhiteSpace(lines[i])) continue; //跳过空行
-                    list = lines[i].ToString().Split('|');
+                    list = lines[i].Split('|');
                     list[0] = rennelioFun.Decrypt(list[0]);
                     if (list[0].Contains(affix.Replace("-", "")))
                     {

@@ -24,7 +24,6 @@ namespace SelreTor.DAL
         {
             StreamReader sr = new StreamReader("Data/allWords", Encoding.Default);
             String line;
-            int i = 1;
             // Returns the first line containing affix, or null if none does. An empty affix
             // matches the first line.
             while ((line = sr.ReadLine()) != null)
@@ -33,7 +32,6 @@ namespace SelreTor.DAL
                 {
                     break;
                 }
-                i++;
             }
             sr.Close();
             return line;
